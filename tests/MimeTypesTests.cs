@@ -1,0 +1,17 @@
+using Xunit;
+
+namespace PDFAConverter.Tests
+{
+    public class MimeTypesTests
+    {
+        [Fact]
+        public void LookupsGoBothWaysAndGiveEmptyForUnknown()
+        {
+            Assert.Equal("application/pdf", MimeTypes.GetMimeType("PDF"));
+            Assert.Equal("pdf", MimeTypes.GetExtension("Application/PDF"));
+            Assert.Equal("jfif", MimeTypes.GetExtension("image/jpeg"));
+            Assert.Equal("", MimeTypes.GetMimeType("nosuch"));
+            Assert.Equal("", MimeTypes.GetExtension("no/such"));
+        }
+    }
+}
