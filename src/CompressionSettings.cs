@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace PDFAConverter
@@ -68,9 +69,8 @@ namespace PDFAConverter
             JPEGQuality = Int32.Parse(Converter.GetAttributeValue(xe, "jpeg-quality", "70"));
             JPEG2000FileFormat = Int32.Parse(Converter.GetAttributeValue(xe, "jpeg2000-format", "1"));
             JPEG2000CompressionType = Int32.Parse(Converter.GetAttributeValue(xe, "jpeg2000-compression-type", "0"));
-            // The ratio is parsed as an integer, so a saved fractional value such as "20.5", or
-            // one written with a comma as the decimal separator, makes Int32.Parse throw.
-            JPEG2000CompressionRatio = (float)Int32.Parse(Converter.GetAttributeValue(xe, "jpeg2000-compression-ratio", "20"));
+            // The ratio is parsed as a float in the invariant culture, the way SaveToXml writes it.
+            JPEG2000CompressionRatio = Single.Parse(Converter.GetAttributeValue(xe, "jpeg2000-compression-ratio", "20"), CultureInfo.InvariantCulture);
             ZIPLevel = Int32.Parse(Converter.GetAttributeValue(xe, "zip-level", "6"));
             // Boolean attributes count as true only for the exact lowercase "yes". Any other text,
             // including "Yes" or "true", reads as false.
@@ -95,9 +95,8 @@ namespace PDFAConverter
             Converter.AddAttribute(xe, "jpeg-quality", JPEGQuality.ToString());
             Converter.AddAttribute(xe, "jpeg2000-format", JPEG2000FileFormat.ToString());
             Converter.AddAttribute(xe, "jpeg2000-compression-type", JPEG2000CompressionType.ToString());
-            // The float is written with the current culture's formatting, and LoadFromXml reads it
-            // back as an integer. Whole numbers such as 20 survive the round trip.
-            Converter.AddAttribute(xe, "jpeg2000-compression-ratio", JPEG2000CompressionRatio.ToString());
+            // The float is written in the invariant culture, so any ratio survives the round trip.
+            Converter.AddAttribute(xe, "jpeg2000-compression-ratio", JPEG2000CompressionRatio.ToString(CultureInfo.InvariantCulture));
             Converter.AddAttribute(xe, "zip-level", ZIPLevel.ToString());
             // Booleans are written as "yes" or "no" to match what LoadFromXml compares against.
             Converter.AddAttribute(xe, "jbig2-lossy", JBIG2Lossy ? "yes" : "no");

@@ -12,8 +12,7 @@ namespace PDFAConverter
         /// <param name="newData">New data.</param>
         public void CopyTo(ConverterData newData)
         {
-            // A plain ConverterData has no Attachments list, because its constructor sets none, so
-            // the source list may be null.
+            // A derived class may set Attachments to null, so the source list is checked.
             if (Attachments != null)
             {
                 foreach (var f in Attachments)
@@ -26,8 +25,7 @@ namespace PDFAConverter
             
 
             newData.ConvertToImageOnFail = ConvertToImageOnFail;
-            // The target's Compression must already exist. The parameterless ConverterData
-            // constructor leaves it null, so a target built that way throws here.
+            // The target's Compression must already exist; the constructor creates it.
             Compression.CopyTo(newData.Compression);
 
             newData.PdfaLevel = PdfaLevel;
@@ -142,12 +140,14 @@ namespace PDFAConverter
         public string Keywords { get; set; }
 
         /// <summary>
-        /// Attachments and Compression stay null, and all strings, including Suffix, stay null
-        /// until they are set.
+        /// Attachments and Compression start empty and at their defaults, Suffix at "_PDFA"; the
+        /// other strings stay null until they are set.
         /// </summary>
         public ConverterData()
         {
-
+            Compression = new CompressionSettings();
+            Attachments = new List<Attachment>();
+            Suffix = "_PDFA";
         }
     }
 }

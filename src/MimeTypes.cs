@@ -10,7 +10,7 @@ namespace PDFAConverter
         // Internal list of mime types. The extension is followed by a "|" and the corresponding mime type.
         private static string[] mimeTypes = new string[]
         {
-            ".3dm|x-world/x-3dmf",
+            "3dm|x-world/x-3dmf",
             "3dmf|x-world/x-3dmf",
             "a|application/octet-stream",
             "aab|application/x-authorware-bin",
@@ -702,8 +702,7 @@ namespace PDFAConverter
                 {
                     if (parts[1].ToLower() == mimeType)
                     {
-                        // The extension is returned without a leading dot, except for the first
-                        // table entry, which carries one and is returned as written.
+                        // The extension is returned without a leading dot.
                         return (parts[0]);
                     }
                 }
@@ -720,8 +719,8 @@ namespace PDFAConverter
         /// <returns></returns>
         internal static string GetMimeType(string extension)
         {
-            // The extension must be given without a leading dot to match nearly every entry, since
-            // only the first table entry starts with one. A null argument throws here.
+            // The extension must be given without a leading dot, as the table lists it. A null
+            // argument throws here.
             extension = extension.ToLower();
             // Many extensions appear more than once with different mime types, and only the first
             // listed one is ever returned. For example "avi" always gives

@@ -34,6 +34,8 @@ namespace PDFAConverter
         public void Clear()
         {
             step.Clear();
+            s2 = null;
+            s3 = null;
         }
         /// <summary>
         /// Level 1 only renames the top step and never adds children.

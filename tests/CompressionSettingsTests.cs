@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Xml;
 using Xunit;
 
@@ -61,6 +63,26 @@ namespace PDFAConverter.Tests
             CompressionSettings cleared = Changed();
             cleared.Clear();
             Assert.Equal(defaults, Saved(cleared));
+        }
+
+        [Fact]
+        public void FractionalRatioSurvivesTheRoundTripInAnyCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                XmlElement xe = NewElement();
+                new CompressionSettings { JPEG2000CompressionRatio = 12.5f }.SaveToXml(xe);
+                Assert.Equal("12.5", xe.GetAttribute("jpeg2000-compression-ratio"));
+                CompressionSettings loaded = new CompressionSettings();
+                loaded.LoadFromXml(xe);
+                Assert.Equal(12.5f, loaded.JPEG2000CompressionRatio);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

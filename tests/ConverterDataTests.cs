@@ -35,6 +35,16 @@ namespace PDFAConverter.Tests
         }
 
         [Fact]
+        public void PlainConverterDataHasDefaultsAndCopiesBothWays()
+        {
+            ConverterData data = new ConverterData();
+            Assert.Equal("_PDFA", data.Suffix);
+            data.CopyTo(new AsyncData("a.pdf"));
+            new AsyncData("a.pdf").CopyTo(data);
+            Assert.Equal(200, data.Compression.Resolution);
+        }
+
+        [Fact]
         public void EveryAsyncDataStartsAtStartedAndRiseFinishedCallsTheHandlers()
         {
             MemoryStream input = new MemoryStream();

@@ -37,6 +37,11 @@ namespace PDFAConverter.Tests
             result.CopyTo(copy);
             Assert.Equal(Tree(result.Step), Tree(copy.Step));
             Assert.NotSame(result.Step.Steps[0], copy.Step.Steps[0]);
+
+            result.Clear();
+            result.ProgressLevel2(null, E("Saving"));
+            result.ProgressLevel3(null, E("page 1"));
+            Assert.Equal("(Saving(page 1))", Tree(result.Step));
         }
     }
 }
