@@ -43,10 +43,10 @@ namespace PDFAConverter
             "asx|video/x-ms-asf-plugin",
             "au|audio/basic",
             "au|audio/x-au",
-            "avi|application/x-troff-msvideo",
+            "avi|video/x-msvideo",
             "avi|video/avi",
             "avi|video/msvideo",
-            "avi|video/x-msvideo",
+            "avi|application/x-troff-msvideo",
             "avs|video/avs-video",
             "bcpio|application/x-bcpio",
             "bin|application/mac-binary",
@@ -96,8 +96,8 @@ namespace PDFAConverter
             "crt|application/x-x509-user-cert",
             "csh|application/x-csh",
             "csh|text/x-script.csh",
-            "css|application/x-pointplus",
             "css|text/css",
+            "css|application/x-pointplus",
             "cxx|text/plain",
             "dcr|application/x-director",
             "deepv|application/x-deepv",
@@ -312,8 +312,8 @@ namespace PDFAConverter
             "mpc|application/x-project",
             "mpe|video/mpeg",
             "mpeg|video/mpeg",
-            "mpg|audio/mpeg",
             "mpg|video/mpeg",
+            "mpg|audio/mpeg",
             "mpga|audio/mpeg",
             "mpp|application/vnd.ms-project",
             "mpt|application/x-project",
@@ -396,7 +396,7 @@ namespace PDFAConverter
             "pvu|paleovu/x-pv",
             "pwz|application/vnd.ms-powerpoint",
             "py|text/x-script.phyton",
-            "pyc|applicaiton/x-bytecode.python",
+            "pyc|application/x-bytecode.python",
             "qcp|audio/vnd.qcelp",
             "qd3|x-world/x-3dmf",
             "qd3d|x-world/x-3dmf",
@@ -723,9 +723,8 @@ namespace PDFAConverter
             // argument throws here.
             extension = extension.ToLower();
             // Many extensions appear more than once with different mime types, and only the first
-            // listed one is ever returned. For example "avi" always gives
-            // "application/x-troff-msvideo", and the later avi lines are never reached by this
-            // lookup.
+            // listed one is ever returned. For example "avi" always gives "video/x-msvideo", and the
+            // later avi lines are never reached by this lookup.
             foreach (string m in mimeTypes)
             {
                 string[] parts = m.Split('|');

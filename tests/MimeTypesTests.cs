@@ -11,6 +11,7 @@ namespace PDFAConverter.Tests
             Assert.Equal("pdf", MimeTypes.GetExtension("Application/PDF"));
             Assert.Equal("jfif", MimeTypes.GetExtension("image/jpeg"));
             Assert.Equal("x-world/x-3dmf", MimeTypes.GetMimeType("3dm"));
+            Assert.Equal("text/css", MimeTypes.GetMimeType("css"));
             Assert.Equal("3dm", MimeTypes.GetExtension("x-world/x-3dmf"));
             Assert.Equal("", MimeTypes.GetMimeType("nosuch"));
             Assert.Equal("", MimeTypes.GetExtension("no/such"));
